@@ -19,7 +19,6 @@ using System.Xml.XPath;
 using System.Net.Sockets;
 using Microsoft.Win32;
 
-using CustSkin;
 using brilaRio.Properties;
 using VZProCoreDLL;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FlyControl;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Pipes;

@@ -14,25 +14,6 @@ namespace brilaRio
 {
     public partial class Form1 : Form, IMessageFilter
     {
-        private CustomScrollbar customScrollbar1;
-        private CustomScrollbar customScrollbar2;
-        private Label lab_Ovrclk;
-        private Label lab_Btdisk;
-        private Label lab_Qukboost;
-        private Label lab_Pcstau;
-        private Label lab_atBios;
-        private Label lab_Inghw;
-        private Label lab_PwrMang;
-        private Label lab_LdDef;
-        private Label lab_SetSvPw;
-        private ITEMTABLE[] aryItm;
-        private int shwbarwidth;
-        private int org_width;
-        private int idx0;
-        private bool bDock;
-        private uint il;
-        internal const string SE_SHUTDOWN_NAME = "SeShutdownPrivilege";
-        internal const int BUFSIZE = 256;
 
         /// <summary>
         /// Returns the WOW64 flag for this process. When the call reports failure, the
@@ -165,28 +146,6 @@ namespace brilaRio
             this.innerPanel.Controls.Add(this.val_Vcore);
             this.idx0++;
         }
-        private DoubleBufferPanel panel0;
-        private DoubleBufferPanel panel1;
-        private DoubleBufferPanel panel2;
-        private DoubleBufferPanel innerPanel;
-        private DoubleBufferPanel innerPanel2;
-        private DoubleBufferPanel outerPanel1;
-        private PictureBox p0pcbx0;
-        private PictureBox p0pcbx1;
-        private PictureBox p0pcbx2;
-        private PictureBox p0pcbx3;
-        private PictureBox p0pcbx4;
-        private PictureBox p0pcbx5;
-        private PictureBox p0pcbx6;
-        private PictureBox p0pcbx7;
-        private Point[] aryPnt;
-        private List<Bitmap> LstBmp;
-        private List<ushort> LstNode;
-        private List<PictureBox> LstPicbx;
-        private bool[] tlabPressed;
-        private int[] aryLocBtn;
-        private int PageNum;
-        private string Cel;
         /// <summary>
         /// The order of LstPicbx fixes the button number: p0pcbx{n} is button n and shows
         /// LstBmp[n], so LstBmp needs at least eight images. The 97 × 96 size matches the hit box
@@ -774,22 +733,6 @@ namespace brilaRio
             public int Attr;
         }
 
-        [DllImport("kernel32.dll", ExactSpelling = true)]
-        internal static extern IntPtr GetCurrentProcess();
-
-        [DllImport("advapi32.dll", ExactSpelling = true, SetLastError = true)]
-        internal static extern bool OpenProcessToken(IntPtr h, int acc, ref IntPtr phtok);
-
-        [DllImport("advapi32.dll", SetLastError = true)]
-        internal static extern bool LookupPrivilegeValue(string host, string name, ref long pluid);
-
-        [DllImport("advapi32.dll", SetLastError = true, ExactSpelling = true)]
-        internal static extern bool AdjustTokenPrivileges(IntPtr htok, bool disall, ref TokPriv1Luid newst, int len,
-                                                            IntPtr prev, IntPtr relen);
-
-        [DllImport("user32.dll", SetLastError = true, ExactSpelling = true)]
-        internal static extern bool ExitWindowsEx(int flg, int rea);
-
         /// <summary>
         /// Enables the shutdown privilege on this process's token, then asks Windows to end the
         /// session with the caller's flags. ExitWindowsEx needs SeShutdownPrivilege enabled before
@@ -847,13 +790,5 @@ namespace brilaRio
             this.val_CpuT.Text = call_sean_func(1) + Cel;
             this.val_Vcore.Text = call_sean_func(5);
         }
-        private Label tab_ovclk;
-        private Label tab_btdisk;
-        private Label tab_pcstau;
-        private Label tab_itghw;
-        private Label tab_pwrmang;
-        private Label val_TotMemSize;
-        private Label val_CpuT;
-        private Label val_Vcore;
     }
 }

@@ -1,4 +1,3 @@
-using CPUID;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

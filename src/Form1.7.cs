@@ -1022,6 +1022,14 @@ namespace brilaRio
         private String logfile;
 
         /// <summary>
+        /// Logs to Log.txt in the current folder until Form1_Load makes the LogFile it keeps.
+        /// </summary>
+        public LogFile()
+        {
+            logfile = "Log.txt";
+        }
+
+        /// <summary>
         /// FileMode.Create empties an existing file, so each new LogFile starts the log over at the
         /// same path.
         /// </summary>

@@ -59,7 +59,7 @@ namespace brilaRio {
         /// Each entry pairs a Windows locale identifier, such as 0x0409 for English (United
         /// States), with a three-letter language name.
         /// </summary>
-        LangInfo[] aryLang = new LangInfo[] {
+        internal LangInfo[] aryLang = new LangInfo[] {
             new LangInfo(0x0801,"ara"), new LangInfo(0x0804,"chs"), new LangInfo(0x0404,"cht"), new LangInfo(0x0409,"eng"), 
             new LangInfo(0x040C,"fre"), new LangInfo(0x0407,"ger"), new LangInfo(0x0421,"ind"), new LangInfo(0x0410,"ite"), 
             new LangInfo(0x0411,"jap"), new LangInfo(0x0412,"kor"), new LangInfo(0x0429,"far"), new LangInfo(0x0415,"pol"), 
