@@ -76,7 +76,16 @@ namespace brilaRio.Tests
                 }
             }
             if (Answers.Count > 0)
-                Answers.Dequeue()(dlg);
+            {
+                try
+                {
+                    Answers.Dequeue()(dlg);
+                }
+                catch (Exception)
+                {
+                    dlg.DialogResult = DialogResult.Cancel;
+                }
+            }
             else
                 dlg.DialogResult = DialogResult.Cancel;
         }

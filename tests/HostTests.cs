@@ -1,0 +1,114 @@
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Xunit;
+
+namespace brilaRio.Tests
+{
+    public class HostTests
+    {
+        static void WaitFor(string file)
+        {
+            for (int i = 0; i < 100 && !File.Exists(file); i++)
+                Ui.Pump(100);
+        }
+
+        [Fact]
+        public void Restart_WithOk_AsksWindowsToReboot()
+        {
+            Form1 f = Ui.Start();
+            Ui.Answers.Enqueue(dlg => dlg.DialogResult = DialogResult.Cancel);
+            Ui.Call(f, "picbxPwr_Click", f, null);
+            Assert.False(File.Exists("user32.log"));
+            Ui.AnswerDialog();
+            Ui.Call(f, "picbxPwr_Click", f, null);
+            Assert.Contains("ExitWindowsEx flags=0x2", File.ReadAllText("user32.log"));
+            f.Close();
+        }
+
+        [Fact]
+        public void WindowDrag_AsksWindowsToMoveByTheCaption()
+        {
+            Form1 f = Ui.Start();
+            Ui.Call(f, "Form1_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Contains("SendMessage msg=0xA1 wParam=0x2", File.ReadAllText("user32.log"));
+            f.Close();
+        }
+
+        [Fact]
+        public void TotalMemorySize_IsThisMachinesMemory()
+        {
+            Form1 f = Ui.Start();
+            Ui.ClickTile(f, 0);
+            long kb = long.Parse(Regex.Match(File.ReadAllText("/proc/meminfo"), @"MemTotal:\s+(\d+)").Groups[1].Value);
+            Assert.Equal(kb / 1024 + " MB", Ui.Field<Label>(f, "val_TotMemSize").Text);
+            Assert.Contains("Total Memory Size", Ui.Rows(f));
+            f.Close();
+        }
+
+        [Fact]
+        public void QuickBoostTile_AndLiveUpdate_StartTheirPrograms()
+        {
+            Form1 f = Ui.Start();
+            Ui.ClickTile(f, 2);
+            Ui.Call(f, "picbx_cirbtn3_Click", f, null);
+            WaitFor(Path.Combine("QBoost", "GSQB.log"));
+            WaitFor("UpdExe.log");
+            Assert.Equal("GSQB.exe ALNERA", File.ReadAllText(Path.Combine("QBoost", "GSQB.log")).Trim());
+            Assert.Equal("UpdExe.exe /utb", File.ReadAllText("UpdExe.log").Trim());
+            f.Close();
+        }
+
+        [Fact]
+        public void AtBiosTile_AndHelp_ReportWhatIsMissing()
+        {
+            Form1 f = Ui.Start();
+            Ui.ClickTile(f, 4);
+            Ui.Call(f, "picbx_cirbtn2_MouseClick", f, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(2, Ui.Messages.Count);
+            f.Close();
+        }
+
+        [Fact]
+        public void Exit_ClosesTheWindow_AndStopsThePipeClient()
+        {
+            Form1 f = Ui.Start();
+            Ui.Call(f, "picbx_cirbtn1_Click", f, null);
+            Assert.True(f.IsDisposed);
+            Assert.Equal(0, Program.GetPrivateProfileInt("Timer", "Run", -1, "brilario.ini"));
+        }
+
+        [Fact]
+        public void Snapshot_WritesAJpegOfTheWindow()
+        {
+            Form1 f = Ui.Start();
+            string file = Path.Combine(System.Environment.CurrentDirectory, "shot.jpg");
+            Ui.Answers.Enqueue(dlg =>
+            {
+                Control name = Descendants(dlg).First(c => c.GetType() == typeof(ComboBox) && c.Text == "");
+                name.Text = file;
+                ((Button)Descendants(dlg).First(c => c is Button && c.Text.Contains("Save"))).PerformClick();
+            });
+            Ui.Call(f, "picbxCma_Click", f, null);
+            using (Image img = Image.FromFile(file))
+            {
+                Assert.Equal(800, img.Width);
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, img.RawFormat.Guid);
+            }
+            f.Close();
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control d in Descendants(k))
+                    yield return d;
+            }
+        }
+    }
+}
