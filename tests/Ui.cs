@@ -27,7 +27,7 @@ namespace brilaRio.Tests
             foreach (string f in Directory.GetFiles(Bin, "*", SearchOption.AllDirectories))
             {
                 string rel = f.Substring(Bin.Length + 1);
-                if (rel.EndsWith(".dll") || rel.EndsWith(".pdb") || rel.EndsWith(".so") || rel.EndsWith(".txt") && !rel.StartsWith("firmware") || rel.EndsWith(".log"))
+                if (rel.EndsWith(".pdb") || rel.EndsWith(".txt") && !rel.StartsWith("firmware") || rel.EndsWith(".log"))
                     continue;
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, rel)));
                 File.Copy(f, Path.Combine(dir, rel));
@@ -46,13 +46,13 @@ namespace brilaRio.Tests
             Program.aryBtnUsed = new bool[9];
             Messages.Clear();
             Answers.Clear();
-            if (closer == null)
-            {
-                closer = new System.Windows.Forms.Timer();
-                closer.Interval = 100;
-                closer.Tick += (s, e) => Answer();
-                closer.Start();
-            }
+            // A new timer each time: it ticks only on the thread that runs this test.
+            if (closer != null)
+                closer.Dispose();
+            closer = new System.Windows.Forms.Timer();
+            closer.Interval = 100;
+            closer.Tick += (s, e) => Answer();
+            closer.Start();
             Form1 f = new Form1();
             f.Show();
             Pump(300);
