@@ -77,14 +77,23 @@ namespace brilaRio.Tests
             }
             if (Answers.Count > 0)
             {
-                try
+                // Run from the message loop, not inside this tick, so that a message box the
+                // answer opens is answered in turn.
+                Action<Form> answer = Answers.Dequeue();
+                dlg.BeginInvoke((MethodInvoker)delegate
                 {
-                    Answers.Dequeue()(dlg);
-                }
-                catch (Exception)
-                {
-                    dlg.DialogResult = DialogResult.Cancel;
-                }
+                    try
+                    {
+                        answer(dlg);
+                    }
+                    catch (Exception)
+                    {
+                        dlg.DialogResult = DialogResult.Cancel;
+                    }
+                    // A dialog that refused the answer stays open for the next one.
+                    if (dlg.DialogResult == DialogResult.None)
+                        dlg.Tag = null;
+                });
             }
             else
                 dlg.DialogResult = DialogResult.Cancel;
