@@ -222,10 +222,9 @@ namespace brilaRio
 
         /// <summary>
         /// What every setting page does: sets PageNum, stops the refresh timers, lists the
-        /// sub-page labels and the settings of the frame titled title. Returns its TUID, 99 when
-        /// it is not there.
+        /// sub-page labels and the settings of the frame titled title.
         /// </summary>
-        private ushort open_page(int num, string title)
+        private void open_page(int num, string title)
         {
             ushort tuid = search_mainFramework(title, title.Length);
             PageNum = num;
@@ -242,7 +241,6 @@ namespace brilaRio
                 show_item(tuid, title);
                 need_VScroll();
             }
-            return tuid;
         }
 
         public void BootDisk_page() { open_page(2, "BIOS Features"); }
@@ -265,7 +263,7 @@ namespace brilaRio
         public void Miscs_page() { open_page(15, "Miscellaneous Settings"); }
 
         /// <summary>
-        /// Adds a caption and the value label after it in the row idx0 of innerPanel.
+        /// Adds a caption in the row idx0 of innerPanel, and the value label after it.
         /// </summary>
         private void add_reading(string caption, Label val)
         {
@@ -274,35 +272,41 @@ namespace brilaRio
             lab.ForeColor = Color.GhostWhite;
             lab.BackColor = Color.FromArgb(0, Color.White);
             lab.Font = new Font("Arial", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            lab.Size = new Size(250, 20);
+            lab.Size = new Size(225, 20);
             lab.Location = new Point(0, idx0 * 35);
             lab.Text = GetMultiLangString(caption);
+            innerPanel.Controls.Add(lab);
             if (val != null)
             {
-                val.Location = new Point(270, idx0 * 35);
-                innerPanel.Controls.Add(lab);
+                val.Location = new Point(230, idx0 * 35);
                 innerPanel.Controls.Add(val);
-            }
-            else
-            {
-                innerPanel.Controls.Add(lab);
             }
             idx0++;
         }
 
         /// <summary>
-        /// The PC health readings that delg_PcHealth refreshes on t2, then the page's settings.
+        /// Adds a small value label, filled by a timer or a helper that finds it by name.
+        /// </summary>
+        private void add_value_label(string name, int x, int y, int width)
+        {
+            Label lab = new Label();
+            lab.ForeColor = Color.GhostWhite;
+            lab.BackColor = Color.FromArgb(0, Color.White);
+            lab.Font = new Font("Arial", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            lab.Size = new Size(width, 20);
+            lab.Location = new Point(x, y);
+            lab.Name = name;
+            lab.Text = "-";
+            innerPanel.Controls.Add(lab);
+        }
+
+        /// <summary>
+        /// The page's settings, then the PC health readings that delg_PcHealth refreshes on t2.
         /// </summary>
         public void PCHealth_page()
         {
-            ushort tuid = search_mainFramework("PC Health Status", 16);
-            PageNum = 3;
-            enable_t1(false);
-            enable_t6(false);
-            Enable_Bookmark(true);
-            Disable_RtrnBtn(false);
-            ClearInnerPanel();
-            ChkDataReady();
+            open_page(3, "PC Health Status");
+            idx0++;
             add_reading("Current System Temperature", val_CurSysT);
             add_reading("Current CPU Temperature", val_CpuT);
             add_reading("Current CPU FAN Speed", val_CurCpuF);
@@ -316,11 +320,6 @@ namespace brilaRio
             if (cpuType == CPU_TYPE.AMD)
                 add_reading("DRAM Voltage", val_dramV);
             delg_PcHealth();
-            if (tuid != (ushort)99)
-            {
-                idx0++;
-                show_item(tuid, "PC Health Status");
-            }
             need_VScroll();
             enable_t2(true);
         }
@@ -330,20 +329,9 @@ namespace brilaRio
         /// </summary>
         private void add_core_row(string caption, string prefix)
         {
-            add_reading(caption, null);
-            idx0--;
             for (int i = 0; i < numCore; i++)
-            {
-                Label lab = new Label();
-                lab.ForeColor = Color.GhostWhite;
-                lab.BackColor = Color.FromArgb(0, Color.White);
-                lab.Font = new Font("Arial", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-                lab.Size = new Size(50, 20);
-                lab.Location = new Point(250 + i * 55, idx0 * 35);
-                lab.Name = string.Format("{0}{1}", prefix, i);
-                innerPanel.Controls.Add(lab);
-            }
-            idx0++;
+                add_value_label(string.Format("{0}{1}", prefix, i), 230 + i * 55, idx0 * 35, 50);
+            add_reading(caption, null);
         }
 
         /// <summary>
@@ -352,39 +340,20 @@ namespace brilaRio
         /// </summary>
         public void MITcs_page()
         {
-            ushort tuid = search_mainFramework("M.I.T. Current Status", 21);
-            PageNum = 11;
-            enable_t2(false);
-            Enable_Bookmark(true);
-            Disable_RtrnBtn(false);
-            ClearInnerPanel();
-            ChkDataReady();
+            open_page(11, "M.I.T. Current Status");
             ShowInfo1();
             add_core_row("Turbo Frequency(MHz)", "tcore");
             add_core_row("Non-Turbo Frequency(MHz)", "ntcore");
             add_core_row("Core Temperature(°C)", "ct");
             GetNumOfMemSlot();
-            add_reading("DIMM Slot(MB)", null);
-            idx0--;
             for (int i = 0; i < numMemSlot; i++)
-            {
-                Label lab = new Label();
-                lab.ForeColor = Color.GhostWhite;
-                lab.BackColor = Color.FromArgb(0, Color.White);
-                lab.Font = new Font("Arial", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-                lab.Size = new Size(110, 20);
-                lab.Location = new Point(250 + (i % 2) * 115, (idx0 + i / 2) * 35);
-                lab.Name = string.Format("ds{0}", i);
-                lab.Text = "-";
-                innerPanel.Controls.Add(lab);
-            }
-            idx0 += (numMemSlot + 1) / 2;
+                add_value_label(string.Format("ds{0}", i), 230 + (i % 2) * 115, (idx0 + i / 2) * 35, 100);
+            add_reading("DIMM Slot(MB)", null);
+            idx0 += (numMemSlot - 1) / 2;
             ShowInfo2();
             ShowDramOnSlot();
             delg_ShwCpuFreqAndTemp();
             delg_ShwMITcs();
-            if (tuid != (ushort)99)
-                show_item(tuid, "M.I.T. Current Status");
             need_VScroll();
             enable_t1(true);
             enable_t6(true);
