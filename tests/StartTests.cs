@@ -25,11 +25,6 @@ namespace brilaRio.Tests
             string log = File.ReadAllText("Log.txt");
             Assert.Contains("Form_Load finish !!", log);
             Assert.Contains("Token= 0x10, Desc= Real-Time Ratio Changes in OS", log);
-            using (Bitmap bmp = new Bitmap(f.Width, f.Height))
-            {
-                f.DrawToBitmap(bmp, new Rectangle(0, 0, f.Width, f.Height));
-                bmp.Save("/tmp/form1.png");
-            }
             f.Close();
         }
     }

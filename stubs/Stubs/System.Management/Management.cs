@@ -38,11 +38,6 @@ namespace System.Management
     {
         internal readonly List<ManagementObject> items = new List<ManagementObject>();
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return items.GetEnumerator();
