@@ -19,10 +19,23 @@ namespace brilaRio.Tests
         public static readonly Queue<Action<Form>> Answers = new Queue<Action<Form>>();
         public static readonly List<string> Messages = new List<string>();
         static System.Windows.Forms.Timer closer;
+        static string folder;
 
         /// <summary>Makes a new folder with the program's files and makes it the current one.</summary>
         public static string NewFolder()
         {
+            // The previous test's folder goes first; a process still holding it keeps it.
+            if (folder != null)
+            {
+                Environment.CurrentDirectory = Path.GetTempPath();
+                try
+                {
+                    Directory.Delete(folder, true);
+                }
+                catch (IOException)
+                {
+                }
+            }
             string dir = Path.Combine(Path.GetTempPath(), "brilaRio-" + Guid.NewGuid().ToString("N"));
             foreach (string f in Directory.GetFiles(Bin, "*", SearchOption.AllDirectories))
             {
@@ -33,6 +46,7 @@ namespace brilaRio.Tests
                 File.Copy(f, Path.Combine(dir, rel));
             }
             Environment.CurrentDirectory = dir;
+            folder = dir;
             return dir;
         }
 
@@ -41,6 +55,8 @@ namespace brilaRio.Tests
         {
             if (fresh)
                 NewFolder();
+            // As Main does at start.
+            Program.ReadSvPw();
             Program.bDataReady = false;
             Program.bInpwAlready = false;
             Program.aryBtnUsed = new bool[9];
