@@ -93,10 +93,16 @@ namespace brilaRio.Tests
                 ((Button)Descendants(dlg).First(c => c is Button && c.Text.Contains("Save"))).PerformClick();
             });
             Ui.Call(f, "picbxCma_Click", f, null);
-            using (Image img = Image.FromFile(file))
+            // The centre of the first tile, and an empty spot of the form left of them.
+            PictureBox tile = Ui.Field<System.Collections.Generic.List<PictureBox>>(f, "LstPicbx")[0];
+            Point centre = f.PointToClient(tile.PointToScreen(new Point(48, 48)));
+            using (Bitmap img = new Bitmap(file))
             {
                 Assert.Equal(800, img.Width);
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, img.RawFormat.Guid);
+                Color onTile = img.GetPixel(centre.X, centre.Y), empty = img.GetPixel(20, 300);
+                int diff = System.Math.Abs(onTile.R - empty.R) + System.Math.Abs(onTile.G - empty.G) + System.Math.Abs(onTile.B - empty.B);
+                Assert.True(diff > 60, onTile + " on the tile, " + empty + " beside it");
             }
             f.Close();
         }

@@ -1,4 +1,5 @@
-// Stand-in for the ScreenCapture helper: saves the picture of a window of this program.
+// Stand-in for the ScreenCapture helper: saves the picture of a window of this program as it
+// shows on the screen.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -7,14 +8,19 @@ using System.Windows.Forms;
 public class ScreenCapture
 {
     /// <summary>
-    /// Draws the window with the handle into a bitmap and saves it to the file in the format.
+    /// Copies the window's client area from the screen into a bitmap and saves it to the file
+    /// in the format. (Under Mono, DrawToBitmap leaves out the child controls.)
     /// </summary>
     public void CaptureWindowToFile(IntPtr handle, string filename, ImageFormat format)
     {
         Control ctl = Control.FromHandle(handle);
-        using (Bitmap bmp = new Bitmap(ctl.Width, ctl.Height))
+        Rectangle rc = ctl.RectangleToScreen(ctl.ClientRectangle);
+        using (Bitmap bmp = new Bitmap(rc.Width, rc.Height))
         {
-            ctl.DrawToBitmap(bmp, new Rectangle(0, 0, ctl.Width, ctl.Height));
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.CopyFromScreen(rc.Location, Point.Empty, rc.Size);
+            }
             bmp.Save(filename, format);
         }
     }
