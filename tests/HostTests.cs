@@ -63,12 +63,16 @@ namespace brilaRio.Tests
         }
 
         [Fact]
-        public void AtBiosTile_AndHelp_ReportWhatIsMissing()
+        public void AtBiosTile_StartsItsProgram()
         {
+            // Where the build installs the stand-in: under Program Files, as Form1 looks it up.
+            string log = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "/Contoso/@BIOS/BIOS_Run.log";
+            File.Delete(log);
             Form1 f = Ui.Start();
             Ui.ClickTile(f, 4);
-            Ui.Call(f, "picbx_cirbtn2_MouseClick", f, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Assert.Equal(2, Ui.Messages.Count);
+            WaitFor(log);
+            Assert.Equal("BIOS_Run.exe", File.ReadAllText(log).Trim());
+            Assert.Empty(Ui.Messages);
             f.Close();
         }
 
