@@ -61,7 +61,7 @@ namespace brilaRio
             this.MinimizeBox = false;
             this.Name = "RebootForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "TouchBIOS";
+            this.Text = System.Windows.Forms.Application.ProductName;
             this.ResumeLayout(false);
         }
 

@@ -77,6 +77,20 @@ namespace brilaRio.Tests
         }
 
         [Fact]
+        public void Help_OpensTheShippedHelpFile()
+        {
+            Form1 f = Ui.Start();
+            Ui.Call(f, "picbx_cirbtn2_MouseClick", f, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            // Mono hands no document to a viewer, so Process.Start may still answer otherwise.
+            Assert.DoesNotContain(Ui.Messages, m => m.Contains("Cannot find the specified file"));
+            byte[] head = new byte[4];
+            using (FileStream chm = File.OpenRead(Path.Combine("Lang", "ENG", "TouchBIOS.chm")))
+                chm.Read(head, 0, 4);
+            Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(head));
+            f.Close();
+        }
+
+        [Fact]
         public void Exit_ClosesTheWindow_AndStopsThePipeClient()
         {
             Form1 f = Ui.Start();
