@@ -148,7 +148,7 @@ namespace brilaRio
         }
         /// <summary>
         /// The order of LstPicbx fixes the button number: p0pcbx{n} is button n and shows
-        /// LstBmp[n], so LstBmp needs at least eight images. The 97 × 96 size matches the hit box
+        /// LstBmp[n], so LstBmp needs at least nine images. The 97 × 96 size matches the hit box
         /// in delg_retPos.
         /// </summary>
         public void Init_p0Picbx()
@@ -161,6 +161,7 @@ namespace brilaRio
             this.LstPicbx.Add(this.p0pcbx5);
             this.LstPicbx.Add(this.p0pcbx6);
             this.LstPicbx.Add(this.p0pcbx7);
+            this.LstPicbx.Add(this.p0pcbx8);
             for (int i = 0; i < this.LstPicbx.Count; i++)
             {
                 PictureBox pb = this.LstPicbx[i];
@@ -253,7 +254,7 @@ namespace brilaRio
             this.panel0.Visible = false;
             this.Controls.Add(this.panel0);
             // numBtn reads as -1 when the key is absent, and then no main menu buttons are placed.
-            // Loc0 through Loc{numBtn-1} give, slot by slot, which of the eight buttons sits in
+            // Loc0 through Loc{numBtn-1} give, slot by slot, which of the nine buttons sits in
             // that slot.
             Program.num_of_btn = Program.GetPrivateProfileInt("Panel_0", "numBtn", -1, Program.inifile);
             if (Program.num_of_btn != -1)
@@ -262,7 +263,7 @@ namespace brilaRio
                 {
                     string key = string.Format("Loc{0}", i);
                     // A missing LocN reads as -1, and LstPicbx[-1] throws
-                    // ArgumentOutOfRangeException. A value above 7 throws the same way.
+                    // ArgumentOutOfRangeException. A value above 8 throws the same way.
                     int idx = Program.GetPrivateProfileInt("Panel_0", key, -1, Program.inifile);
                     PictureBox pb = this.LstPicbx[idx];
                     pb.Name = string.Format("mainBtn{0}", idx);
@@ -581,9 +582,9 @@ namespace brilaRio
             this.innerPanel2.MouseWheel += new MouseEventHandler(this.innerPanel2_MouseWheel);
             dbf.Controls.Add(this.innerPanel2);
 
-            // Eight rows, one per main menu button, 38 px (0x26) apart. A ticked box means
+            // Nine rows, one per main menu button, 38 px (0x26) apart. A ticked box means
             // Init_Panel0 placed that button.
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < 9; i++)
             {
                 var pcbx0 = new PictureBox();
                 pcbx0.BackColor = Color.FromArgb(0, Color.White);

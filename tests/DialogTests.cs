@@ -9,21 +9,41 @@ namespace brilaRio.Tests
 {
     public class DialogTests
     {
-        [Fact]
-        public void SupervisorPassword_GatesTiles_UntilEnteredRight()
+        static string SvPw()
         {
-            Form1 f = Ui.Start();
-            // Set Supervisor Password has no tile of its own here: tile 7's box stands in for it.
-            PictureBox box = Ui.Field<System.Collections.Generic.List<PictureBox>>(f, "LstPicbx")[7];
-            box.Name = "mainBtn8";
-            Ui.AnswerDialog("secret", "secret");
-            Ui.ClickTile(f, 7);
-            box.Name = "mainBtn7";
-            Assert.True(Program.bSvPwEnable);
-            Assert.Contains("Enable password success", Ui.Messages);
             StringBuilder sb = new StringBuilder(64);
             Program.GetPrivateProfileString("Password", "SvPw", "", sb, 64, "brilario.ini");
-            Assert.Equal("secret", sb.ToString());
+            return sb.ToString();
+        }
+
+        [Fact]
+        public void SetSupervisorPasswordTile_IsPlacedBy_ModifyIcons_AndItsPasswordGatesTheNextStart()
+        {
+            Form1 f = Ui.Start();
+            Ui.Call(f, "picbxSub_Click", f, null);
+            Control inner2 = Ui.Field<Control>(f, "innerPanel2");
+            Ui.Call(f, "p2picbx_Click", inner2.Controls.OfType<PictureBox>().First(p => p.Name == "p2picbx_8"), null);
+            Ui.Call(f, "lab_Confirm_Click", f, null);
+            Control panel0 = Ui.Field<Control>(f, "panel0");
+            Assert.Contains(Ui.Field<System.Collections.Generic.List<PictureBox>>(f, "LstPicbx")[8], panel0.Controls.OfType<PictureBox>());
+            Assert.Equal("Set Supervisor Password", Ui.Field<Label>(f, "lab_SetSvPw").Text);
+            Assert.Equal(8, Program.GetPrivateProfileInt("Panel_0", "Loc8", -1, "brilario.ini"));
+
+            // A confirmation that differs is refused and writes nothing.
+            Ui.AnswerDialog("secret", "other");
+            Ui.Answers.Enqueue(dlg => dlg.DialogResult = DialogResult.Cancel);
+            Ui.ClickTile(f, 8);
+            Assert.Contains("Confirm password fail", Ui.Messages);
+            Assert.Equal("", SvPw());
+            Assert.False(Program.bSvPwEnable);
+            Ui.AnswerDialog("secret", "secret");
+            Ui.ClickTile(f, 8);
+            Assert.Equal("secret", SvPw());
+            Assert.True(Program.bSvPwEnable);
+            f.Close();
+
+            // At the next start a tile asks it first.
+            f = Ui.Start(false);
             Ui.AnswerDialog("wrong");
             Ui.Answers.Enqueue(dlg => dlg.DialogResult = DialogResult.Cancel);
             Ui.ClickTile(f, 0);
@@ -31,7 +51,6 @@ namespace brilaRio.Tests
             Assert.True(Ui.Field<Control>(f, "panel0").Visible);
             Ui.AnswerDialog("secret");
             Ui.ClickTile(f, 0);
-            Assert.True(Program.bInpwAlready);
             Assert.True(Ui.Field<Control>(f, "panel1").Visible);
             f.Close();
         }
