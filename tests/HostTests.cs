@@ -84,7 +84,7 @@ namespace brilaRio.Tests
             // Mono hands no document to a viewer, so Process.Start may still answer otherwise.
             Assert.DoesNotContain(Ui.Messages, m => m.Contains("Cannot find the specified file"));
             byte[] head = new byte[4];
-            using (FileStream chm = File.OpenRead(Path.Combine("Lang", "ENG", "TouchBIOS.chm")))
+            using (FileStream chm = File.OpenRead(Directory.GetFiles(Path.Combine("Lang", "ENG"), "*.chm").Single()))
                 chm.Read(head, 0, 4);
             Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(head));
             f.Close();
@@ -106,23 +106,36 @@ namespace brilaRio.Tests
             string file = Path.Combine(System.Environment.CurrentDirectory, "shot.jpg");
             Ui.Answers.Enqueue(dlg =>
             {
+                // Let the dialog show over the window, as a user sees it, before it is answered.
+                Ui.Pump(500);
                 Control name = Descendants(dlg).First(c => c.GetType() == typeof(ComboBox) && c.Text == "");
                 name.Text = file;
                 ((Button)Descendants(dlg).First(c => c is Button && c.Text.Contains("Save"))).PerformClick();
             });
             Ui.Call(f, "picbxCma_Click", f, null);
-            // The centre of the first tile, and an empty spot of the form left of them.
-            PictureBox tile = Ui.Field<System.Collections.Generic.List<PictureBox>>(f, "LstPicbx")[0];
-            Point centre = f.PointToClient(tile.PointToScreen(new Point(48, 48)));
+            PictureBox[] tiles = Ui.Field<System.Collections.Generic.List<PictureBox>>(f, "LstPicbx").Where(t => t.Name.StartsWith("mainBtn")).ToArray();
+            Assert.NotEmpty(tiles);
             using (Bitmap img = new Bitmap(file))
             {
                 Assert.Equal(800, img.Width);
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, img.RawFormat.Guid);
-                Color onTile = img.GetPixel(centre.X, centre.Y), empty = img.GetPixel(20, 300);
-                int diff = System.Math.Abs(onTile.R - empty.R) + System.Math.Abs(onTile.G - empty.G) + System.Math.Abs(onTile.B - empty.B);
-                Assert.True(diff > 60, onTile + " on the tile, " + empty + " beside it");
+                // Each tile's centre shows its own image, not the closed save dialog, and differs
+                // from an empty spot of the form left of the tiles.
+                Color empty = img.GetPixel(20, 300);
+                foreach (PictureBox tile in tiles)
+                {
+                    Point centre = f.PointToClient(tile.PointToScreen(new Point(48, 48)));
+                    Color onTile = img.GetPixel(centre.X, centre.Y), own = ((Bitmap)tile.Image).GetPixel(48, 48);
+                    Assert.True(Distance(onTile, own) < 60, tile.Name + ": " + onTile + " on the picture, " + own + " in its image");
+                    Assert.True(Distance(onTile, empty) > 60, tile.Name + ": " + onTile + " on the tile, " + empty + " beside it");
+                }
             }
             f.Close();
+        }
+
+        static int Distance(Color a, Color b)
+        {
+            return System.Math.Abs(a.R - b.R) + System.Math.Abs(a.G - b.G) + System.Math.Abs(a.B - b.B);
         }
 
         static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
