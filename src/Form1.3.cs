@@ -458,6 +458,7 @@ namespace brilaRio
                                     strKey = System.Text.Encoding.UTF8.GetString(bytesW);
                                 }
                                 strData = strData + strKey + "@";
+                                dit.TxtItem = System.Text.Encoding.UTF8.GetBytes(strData);
 
                                 while ((str = flstr.ReadLine()) != null)
                                 {
@@ -486,7 +487,7 @@ namespace brilaRio
                                         bFormHelp = true;
                                         break;
                                     }
-                                    if (str[fnd - 1] == '*')
+                                    if (fnd > 0 && str[fnd - 1] == '*')
                                         bDef = true;
                                     else
                                         bDef = false;
@@ -558,6 +559,10 @@ namespace brilaRio
                 // stay in lstFT and lstIT.
                 MessageBox.Show(e.Message, "try1", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
+            }
+            finally
+            {
+                flstr.Close();
             }
         }
 

@@ -26,6 +26,16 @@ namespace brilaRio.Tests
             Assert.Contains("Form_Load finish !!", log);
             Assert.Contains("Token= 0x10, Desc= Real-Time Ratio Changes in OS", log);
             f.Close();
+            // Option lines that start with their bracket are read, and so is all that follows them.
+            string setup = Path.Combine("firmware", "setup.txt");
+            File.WriteAllText(setup, File.ReadAllText(setup).Replace("\t [01]", "[01]"));
+            f = Ui.Start(false);
+            Ui.ClickTile(f, 1);
+            Assert.Contains("Delay For HDD (Secs)", Ui.Rows(f));
+            // The export file is closed once it is read.
+            Ui.Call(f, "ProcBiosFile");
+            new FileStream("out.txt", FileMode.Open, FileAccess.Write, FileShare.None).Close();
+            f.Close();
         }
     }
 }
