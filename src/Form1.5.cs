@@ -22,7 +22,7 @@ namespace brilaRio
         /// </summary>
         private void delg_PcHealth()
         {
-            int intNend;
+            int intNend = 0;
             int intNstart = 0;
 
             // Sub-function 25 is called only for its effect; its result is discarded and the
@@ -38,9 +38,10 @@ namespace brilaRio
 
             // The fan text is a run of name:value pairs, each part ended by a colon. For example,
             // "CPU Fan:1200 RPM:System Fan 2:800 RPM:" sets the CPU fan label to "1200 RPM" and
-            // the second system fan label to "800 RPM".
+            // the second system fan label to "800 RPM". A name with no value after it shows
+            // "0 RPM" and ends the text.
             string strFans = call_sean_func(24);
-            while ((intNend = strFans.IndexOf(':', intNstart)) != -1)
+            while (intNend != -1 && (intNend = strFans.IndexOf(':', intNstart)) != -1)
             {
                 // A part shorter than two characters is not a usable fan name, so the loop skips
                 // past its colon.
@@ -332,7 +333,7 @@ namespace brilaRio
                     shwStr = "ntcore0";
                     if (lab.Name == shwStr)
                     {
-                        tmpIdx = i;
+                        tmpIdx = innerPanel.Controls.IndexOf(lab);
                         for (tmpCore = 0; tmpCore < numCore; tmpCore++)
                         {
                             Program.pfGBFunc(4, (uint)tmpCore, retStr, IntPtr.Zero);
@@ -345,7 +346,7 @@ namespace brilaRio
                     shwStr = "ct0";
                     if (lab.Name == shwStr)
                     {
-                        tmpIdx = i;
+                        tmpIdx = innerPanel.Controls.IndexOf(lab);
                         for (tmpCore = 0; tmpCore < numCore; tmpCore++)
                         {
                             Program.pfGBFunc(3, (uint)tmpCore, retStr, IntPtr.Zero);
@@ -1122,6 +1123,7 @@ namespace brilaRio
                                                 if (iStep == 0 && iMin == iMax)
                                                 {
                                                     cmbx.Items.Add(new cmbItem(iMin.ToString(), nBase));
+                                                    nBase++;
                                                 }
                                                 else
                                                 {

@@ -29,6 +29,14 @@ namespace brilaRio.Tests
             Assert.Equal("90.000", bclk.Items[1].ToString());
             Assert.Equal("105.000", bclk.Items[bclk.Items.Count - 1].ToString());
             f.Close();
+            // A one-value range takes an id of its own, so the range after it keeps its ids.
+            string dev = Path.Combine("firmware", "device.ini"), setup = Path.Combine("firmware", "setup.txt");
+            File.WriteAllText(dev, File.ReadAllText(dev).Replace("0039=0 0 0-1-15", "0039=0 0 0-0-0 1-1-15"));
+            File.WriteAllText(setup, File.ReadAllText(setup).Replace("=04E\nWidth\t=01\nBIOS Default =00\nValue\t=00", "=04E\nWidth\t=01\nBIOS Default =00\nValue\t=03"));
+            f = Ui.Start(false);
+            Ui.ClickTile(f, 1);
+            Assert.Equal("3", Ui.Combo(f, "Delay For HDD (Secs)").Text);
+            f.Close();
         }
 
         [Fact]
@@ -111,6 +119,12 @@ namespace brilaRio.Tests
             Assert.Equal("2500 RPM", Ui.Field<Label>(f, "val_CurCpuF").Text);
             Assert.Equal("38 °C", Ui.Field<Label>(f, "val_CurSysT").Text);
             Assert.Equal("902 RPM", Ui.Field<Label>(f, "val_CurSysF1").Text);
+            // A fan name with no value after it reads 0 RPM and ends the fan text.
+            File.WriteAllText(dev, File.ReadAllText(dev).Replace("System Fan 2:812 RPM:", "System Fan 2:"));
+            Thread refresh = new Thread(() => Ui.Call(f, "delg_PcHealth")) { IsBackground = true };
+            refresh.Start();
+            Assert.True(refresh.Join(5000));
+            Assert.Equal("0 RPM", Ui.Field<Label>(f, "val_CurSysF2").Text);
             f.Close();
         }
     }
