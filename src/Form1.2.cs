@@ -636,11 +636,11 @@ namespace brilaRio
                 case 0x0016:                            // Portuguese
                     return "por";
                 case 0x0804:                            // Simplified Chinese
+                case 0x1004:
                     return "chs";
                 //******CHT*******
                 case 0x0C04:
                 case 0x0404:
-                case 0x1004:
                 case 0x1404:
                     return "cht";
                 //*****************

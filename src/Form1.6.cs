@@ -104,9 +104,9 @@ namespace brilaRio
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
-            // Shown whenever the method returns, including after the exception message above and
-            // when no item was changed.
+            // Shown after a save without an exception, including when no item was changed.
             MessageBox.Show("Save CMOS success", "Touch BIOS", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
