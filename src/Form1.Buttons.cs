@@ -217,10 +217,10 @@ namespace brilaRio
         private void picbxPwr_Click(object sender, EventArgs e)
         {
             RebootForm rb_f=new RebootForm();
-            // DoExitWin(2) runs only when the confirmation dialog returns OK.
+            // DoExitWin(EWX_REBOOT) runs only when the confirmation dialog returns OK.
             if (rb_f.ShowDialog() == DialogResult.OK)
             {
-                DoExitWin(2);
+                DoExitWin(EWX_REBOOT);
             }
         }
 
@@ -823,7 +823,6 @@ namespace brilaRio
 
         protected override void WndProc(ref Message m)
         {
-            const int WM_DESTROY = 0x0002;
             string key;
             if (m.Msg == WM_DESTROY)
             {

@@ -741,22 +741,20 @@ namespace brilaRio
         /// </summary>
         private static void DoExitWin(int flg)
         {
-            TokPriv1Luid g_Win32_PrivSave;
+            TokPriv1Luid tp;
             IntPtr currentProcess = GetCurrentProcess();
-            IntPtr zero = IntPtr.Zero;
-            // 0x28 is TOKEN_ADJUST_PRIVILEGES (0x20) plus TOKEN_QUERY (0x08), the access
-            // AdjustTokenPrivileges needs on the token handle.
-            OpenProcessToken(currentProcess, 0x28, ref zero);
-            g_Win32_PrivSave.Count = 1;
-            g_Win32_PrivSave.Luid = 0L;
-            // 2 is SE_PRIVILEGE_ENABLED. Count is 1 because the struct carries exactly one LUID
-            // and attribute pair.
-            g_Win32_PrivSave.Attr = 2;
+            IntPtr htok = IntPtr.Zero;
+            // The access AdjustTokenPrivileges needs on the token handle.
+            OpenProcessToken(currentProcess, TOKEN_ADJUST_PRIVILEGES | TOKEN_QUERY, ref htok);
+            tp.Count = 1;
+            tp.Luid = 0L;
+            // Count is 1 because the struct carries exactly one LUID and attribute pair.
+            tp.Attr = SE_PRIVILEGE_ENABLED;
             // A null host looks the privilege up on the local machine.
-            LookupPrivilegeValue(null, "SeShutdownPrivilege", ref g_Win32_PrivSave.Luid);
+            LookupPrivilegeValue(null, SE_SHUTDOWN_NAME, ref tp.Luid);
             // A zero length with null previous-state pointers means the old privilege state is not
             // returned.
-            AdjustTokenPrivileges(zero, false, ref g_Win32_PrivSave, 0, IntPtr.Zero, IntPtr.Zero);
+            AdjustTokenPrivileges(htok, false, ref tp, 0, IntPtr.Zero, IntPtr.Zero);
             ExitWindowsEx(flg, 0);
         }
 

@@ -171,7 +171,7 @@ namespace brilaRio
                     intNstart = intNend + 1;
                 }
             }
-            call_sean_func(TOKEN_ADJUST_PRIVILEGES);
+            call_sean_func(32);
         }
 
         /// <summary>
