@@ -844,12 +844,12 @@ namespace brilaRio
         /// 101 to 196 and Y 201 to 295. Returns the first matching slot, or -1 when none matches.
         /// Slots at or beyond num_of_btn are never tested.
         /// </summary>
-        public int retPos(Point mp6)
+        public int retPos(Point ptScreen)
         {
             for (int i = 0; i < Program.num_of_btn; i++)
             {
                 Point pntHost = panel0.PointToScreen(aryPnt[i]);
-                if (mp6.X > pntHost.X && mp6.X < pntHost.X + 97 && mp6.Y > pntHost.Y && mp6.Y < pntHost.Y + 96)
+                if (ptScreen.X > pntHost.X && ptScreen.X < pntHost.X + 97 && ptScreen.Y > pntHost.Y && ptScreen.Y < pntHost.Y + 96)
                 {
                     return i;
                 }

@@ -29,11 +29,11 @@ namespace brilaRio
         private void Form1_Load(object sender, EventArgs e)
         {
             int   i;
-            Boolean bTemp = true;
-            Boolean bTemp1 = true;
+            Boolean bBiosFileExists = true;
+            Boolean bBinFileExists = true;
             int  Counter = 0;
-            String[]   strEctProc = {"gui", "miniwerserver"};
-            Boolean bClod = false;
+            String[]   strCloseProc = {"gui", "miniwerserver"};
+            Boolean bAskedClose = false;
             StringBuilder sb;
             sb = new StringBuilder(64);
 
@@ -48,18 +48,18 @@ namespace brilaRio
                 this.BeginInvoke(new MethodInvoker(Close));
             }            
 
-            for(i = 0; i < strEctProc.Length; i++)
+            for(i = 0; i < strCloseProc.Length; i++)
             {
-                Process[] procs = Process.GetProcessesByName(strEctProc[i]);
+                Process[] procs = Process.GetProcessesByName(strCloseProc[i]);
                 if(procs.Length > 0)
                 {
                     // One prompt covers both process names. After OK, matches of either name are
                     // killed without asking again.
-                    if (!bClod)
+                    if (!bAskedClose)
                     {
                         DialogResult rs_ret = MessageBox.Show( "This program will close \"ET6\", \"Cloud OC\".\nDo you want to continue ?", "Warning",
                                                                  MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
-                        bClod = true;
+                        bAskedClose = true;
                         // Cancel returns at once, so nothing below is set up, including the timer
                         // handlers.
                         if (rs_ret != DialogResult.OK)
@@ -183,23 +183,23 @@ namespace brilaRio
 
             // The exported files get up to ten further one-second checks to appear. The loop ends
             // early only when both exist.
-            bTemp = File.Exists(biosfile);
-            bTemp1 = File.Exists(binfile);
-            while( (!bTemp || !bTemp1) && Counter < 10 )
+            bBiosFileExists = File.Exists(biosfile);
+            bBinFileExists = File.Exists(binfile);
+            while( (!bBiosFileExists || !bBinFileExists) && Counter < 10 )
             {
                 Counter = Counter + 1;
                 Thread.Sleep(1000);
-                bTemp = File.Exists(biosfile);
-                bTemp1 = File.Exists(binfile);
+                bBiosFileExists = File.Exists(biosfile);
+                bBinFileExists = File.Exists(binfile);
             }
 
-            if( bTemp == false )
+            if( bBiosFileExists == false )
             {
                 MessageBox.Show("out.txt is not exist", "Error", 
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.BeginInvoke(new MethodInvoker(Close));   
             }
-            if( bTemp1 == false )
+            if( bBinFileExists == false )
             {
                 MessageBox.Show("b.txt is not exist", "Error", 
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -497,11 +497,11 @@ namespace brilaRio
                 }
             }
 
-            String sTemp;
-            sTemp = call_sean_func(21);
-            sTemp = sTemp.ToLower();
+            String sCpuName;
+            sCpuName = call_sean_func(21);
+            sCpuName = sCpuName.ToLower();
             // Any CPU name that does not contain "intel" is treated as AMD.
-            if( sTemp.Contains("intel") == true )
+            if( sCpuName.Contains("intel") == true )
                 cpuType = CPU_TYPE.INTEL;
             else
                 cpuType = CPU_TYPE.AMD;

@@ -764,16 +764,16 @@ namespace brilaRio
         }
 
         /// <summary>
-        /// mp6 is in screen coordinates, so each slot is mapped to the screen through panel0 before
-        /// the test. The bounds are strict, so a point exactly on a slot's edge misses. Returns the
-        /// slot index, or -1 for no hit.
+        /// ptScreen is in screen coordinates, so each slot is mapped to the screen through panel0
+        /// before the test. The bounds are strict, so a point exactly on a slot's edge misses.
+        /// Returns the slot index, or -1 for no hit.
         /// </summary>
-        private int delg_retPos(Point mp6)
+        private int delg_retPos(Point ptScreen)
         {
             for (int i = 0; i < Program.num_of_btn; i++)
             {
                 Point ptBtnPos = this.panel0.PointToScreen(this.aryPnt[i]);
-                if (mp6.X > ptBtnPos.X && mp6.X < ptBtnPos.X + 97 && mp6.Y > ptBtnPos.Y && mp6.Y < ptBtnPos.Y + 96)
+                if (ptScreen.X > ptBtnPos.X && ptScreen.X < ptBtnPos.X + 97 && ptScreen.Y > ptBtnPos.Y && ptScreen.Y < ptBtnPos.Y + 96)
                     return i;
             }
             return -1;

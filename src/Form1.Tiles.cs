@@ -199,8 +199,8 @@ namespace brilaRio
                                 if (Program.bSvPwEnable && !Program.bInpwAlready)
                                 {
                                     InpPwForm inpwfrom = new InpPwForm();
-                                    DialogResult brilaRio = inpwfrom.ShowDialog();
-                                    if (brilaRio != DialogResult.OK) { return; }
+                                    DialogResult dr = inpwfrom.ShowDialog();
+                                    if (dr != DialogResult.OK) { return; }
                                 }
 
                                 // Tile indexes and tab indexes differ because tiles 2 and 4 start
@@ -223,8 +223,8 @@ namespace brilaRio
                                 if (Program.bSvPwEnable && !Program.bInpwAlready)
                                 {
                                     InpPwForm inpwfrom = new InpPwForm();
-                                    DialogResult brilaRio = inpwfrom.ShowDialog();
-                                    if (brilaRio != DialogResult.OK) { return; }
+                                    DialogResult dr = inpwfrom.ShowDialog();
+                                    if (dr != DialogResult.OK) { return; }
                                 }
 
                                 fresh_tlab(b);
@@ -258,8 +258,8 @@ namespace brilaRio
                                 if (Program.bSvPwEnable && !Program.bInpwAlready)
                                 {
                                     InpPwForm inpwfrom = new InpPwForm();
-                                    DialogResult brilaRio = inpwfrom.ShowDialog();
-                                    if (brilaRio != DialogResult.OK) { return; }
+                                    DialogResult dr = inpwfrom.ShowDialog();
+                                    if (dr != DialogResult.OK) { return; }
                                 }
 
                                 fresh_tlab(2);
@@ -289,8 +289,8 @@ namespace brilaRio
                                 if (Program.bSvPwEnable && !Program.bInpwAlready)
                                 {
                                     InpPwForm inpwfrom = new InpPwForm();
-                                    DialogResult brilaRio = inpwfrom.ShowDialog();
-                                    if (brilaRio != DialogResult.OK) { return; }
+                                    DialogResult dr = inpwfrom.ShowDialog();
+                                    if (dr != DialogResult.OK) { return; }
                                 }
 
                                 fresh_tlab(3);
@@ -310,8 +310,8 @@ namespace brilaRio
                                 if (Program.bSvPwEnable && !Program.bInpwAlready)
                                 {
                                     InpPwForm inpwfrom = new InpPwForm();
-                                    DialogResult brilaRio = inpwfrom.ShowDialog();
-                                    if (brilaRio != DialogResult.OK) { return; }
+                                    DialogResult dr = inpwfrom.ShowDialog();
+                                    if (dr != DialogResult.OK) { return; }
                                 }
 
                                 fresh_tlab(4);
@@ -331,8 +331,8 @@ namespace brilaRio
                                 if (Program.bSvPwEnable && !Program.bInpwAlready)
                                 {
                                     InpPwForm inpwfrom = new InpPwForm();
-                                    DialogResult brilaRio = inpwfrom.ShowDialog();
-                                    if (brilaRio != DialogResult.OK) { return; }
+                                    DialogResult dr = inpwfrom.ShowDialog();
+                                    if (dr != DialogResult.OK) { return; }
                                 }
 
                                 // Only confirmed loads touch the table. Defaults are applied to
@@ -378,8 +378,8 @@ namespace brilaRio
                                 if (Program.bSvPwEnable && !Program.bInpwAlready)
                                 {
                                     InpPwForm inpwfrom = new InpPwForm();
-                                    DialogResult brilaRio = inpwfrom.ShowDialog();
-                                    if (brilaRio != DialogResult.OK) { return; }
+                                    DialogResult dr = inpwfrom.ShowDialog();
+                                    if (dr != DialogResult.OK) { return; }
                                 }
 
                                 SetPwForm spwfrom = new SetPwForm();
@@ -716,8 +716,8 @@ namespace brilaRio
                         if (Program.bSvPwEnable && !Program.bInpwAlready)
                         {
                             InpPwForm inpwfrom = new InpPwForm();
-                            DialogResult brilaRio = inpwfrom.ShowDialog();
-                            if (brilaRio != DialogResult.OK) { return; }
+                            DialogResult dr = inpwfrom.ShowDialog();
+                            if (dr != DialogResult.OK) { return; }
                         }
 
                         fresh_tlab(BtnIdx);
@@ -733,8 +733,8 @@ namespace brilaRio
                         if (Program.bSvPwEnable && !Program.bInpwAlready)
                         {
                             InpPwForm inpwfrom = new InpPwForm();
-                            DialogResult brilaRio = inpwfrom.ShowDialog();
-                            if (brilaRio != DialogResult.OK) { return; }
+                            DialogResult dr = inpwfrom.ShowDialog();
+                            if (dr != DialogResult.OK) { return; }
                         }
 
                         fresh_tlab(BtnIdx);
@@ -763,8 +763,8 @@ namespace brilaRio
                         if (Program.bSvPwEnable && !Program.bInpwAlready)
                         {
                             InpPwForm inpwfrom = new InpPwForm();
-                            DialogResult brilaRio = inpwfrom.ShowDialog();
-                            if (brilaRio != DialogResult.OK) { return; }
+                            DialogResult dr = inpwfrom.ShowDialog();
+                            if (dr != DialogResult.OK) { return; }
                         }
 
                         fresh_tlab(2);
@@ -789,8 +789,8 @@ namespace brilaRio
                         if (Program.bSvPwEnable && !Program.bInpwAlready)
                         {
                             InpPwForm inpwfrom = new InpPwForm();
-                            DialogResult brilaRio = inpwfrom.ShowDialog();
-                            if (brilaRio != DialogResult.OK) { return; }
+                            DialogResult dr = inpwfrom.ShowDialog();
+                            if (dr != DialogResult.OK) { return; }
                         }
 
                         fresh_tlab(3);
@@ -805,8 +805,8 @@ namespace brilaRio
                         if (Program.bSvPwEnable && !Program.bInpwAlready)
                         {
                             InpPwForm inpwfrom = new InpPwForm();
-                            DialogResult brilaRio = inpwfrom.ShowDialog();
-                            if (brilaRio != DialogResult.OK) { return; }
+                            DialogResult dr = inpwfrom.ShowDialog();
+                            if (dr != DialogResult.OK) { return; }
                         }
 
                         fresh_tlab(4);
@@ -821,8 +821,8 @@ namespace brilaRio
                         if (Program.bSvPwEnable && !Program.bInpwAlready)
                         {
                             InpPwForm inpwfrom = new InpPwForm();
-                            DialogResult brilaRio = inpwfrom.ShowDialog();
-                            if (brilaRio != DialogResult.OK) { return; }
+                            DialogResult dr = inpwfrom.ShowDialog();
+                            if (dr != DialogResult.OK) { return; }
                         }
 
                         DialogResult res = MessageBox.Show("Do you want to load default value to CMOS now ?", "Load default", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
@@ -843,8 +843,8 @@ namespace brilaRio
                         if (Program.bSvPwEnable && !Program.bInpwAlready)
                         {
                             InpPwForm inpwfrom = new InpPwForm();
-                            DialogResult brilaRio = inpwfrom.ShowDialog();
-                            if (brilaRio != DialogResult.OK) { return; }
+                            DialogResult dr = inpwfrom.ShowDialog();
+                            if (dr != DialogResult.OK) { return; }
                         }
 
                         SetPwForm spw = new SetPwForm();
