@@ -42,7 +42,7 @@ namespace brilaRio
                             // "CPU PLL" is matched by exact, case-sensitive text. It is the only
                             // item that goes through pfGBFunc4, which also receives the item's
                             // Token and Offset.
-                            if (ditem.Desc == ("CPU PLL"))
+                            if (ditem.Desc == "CPU PLL")
                             {
                                 Program.pfGBFunc4(sbBios, 8, ditem.Token, ditem.Offset, ditem.Value, sbErrMsg);
                             }

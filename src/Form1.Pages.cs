@@ -235,7 +235,7 @@ namespace brilaRio
             Disable_RtrnBtn(false);
             ClearInnerPanel();
             ChkDataReady();
-            if (tuid != (ushort)99)
+            if (tuid != 99)
             {
                 ShowNode(true, tuid);
                 show_item(tuid, title);

@@ -189,7 +189,6 @@ namespace brilaRio
             switch (iBtnNum)
             {
                 case 0:
-                    pos.X = pos.X;
                     this.lab_Ovrclk.Location = pos;
                     this.lab_Ovrclk.Text = GetMultiLangString("Overclock");
                     this.lab_Ovrclk.Visible = true;
@@ -650,7 +649,7 @@ namespace brilaRio
             // Integer division truncates Maximum / bar height before innerPanel2.Height is added,
             // so LargeChange is roughly one 270 px page. For example, Maximum 317 and a bar 254 px
             // high give 1 + 270 = 271.
-            this.customScrollbar2.LargeChange = this.customScrollbar2.Maximum / ((Control)this.customScrollbar2).Height +
+            this.customScrollbar2.LargeChange = this.customScrollbar2.Maximum / this.customScrollbar2.Height +
                                           this.innerPanel2.Height;
             this.customScrollbar2.SmallChange = 15;
             // AutoScrollPosition.Y is zero or negative once scrolled, so its absolute value is the

@@ -471,7 +471,7 @@ namespace brilaRio
             retPosCback c = delg_retPos;
 
             // delg_retPos returns -1 when the cursor is over no slot; such ticks are ignored.
-            tmpLoc = (Int32)Invoke(c, new object[] { (Cursor.Position) });
+            tmpLoc = (Int32)Invoke(c, new object[] { Cursor.Position });
 
             if (tmpLoc != -1 && tmpLoc < Program.num_of_btn)
             {
@@ -614,14 +614,12 @@ namespace brilaRio
 
         public ushort GetBiosBufVal(ushort tuid)
         {
-            ushort ret = (ushort) 99;
-            return ret;
+            return 99;
         }
 
         public bool ChkR7Status(ushort tuid)
         {
-            bool ret = false;
-            return ret;
+            return false;
         }
         /// <summary>
         /// This function is to search the item in mainframework
@@ -646,7 +644,7 @@ namespace brilaRio
                 }
             }
             //not found
-            return (ushort) 99;
+            return 99;
         }
         /// <summary>
         /// This function is to show tree structure on innerpanel.
@@ -1251,7 +1249,7 @@ namespace brilaRio
             Disable_RtrnBtn(false);
             ClearInnerPanel();
             ChkDataReady();
-            if (tuid != (ushort)99)
+            if (tuid != 99)
             {
                 idx0 = 1;
                 ShowNode(true, tuid);

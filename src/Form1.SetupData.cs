@@ -154,7 +154,7 @@ namespace brilaRio
                         // Form sets step the shared id by 100 and forms by 1. For example, from
                         // fid = 0 the first set is 100, its forms are 101 and 102, and the next
                         // set is 202.
-                        ft.TUID = fid += 100; fid = ft.TUID;
+                        ft.TUID = fid += 100;
 
                         while ((str = flstr.ReadLine()) != null)
                         {
@@ -299,7 +299,7 @@ namespace brilaRio
                         dit.Node = curNode;
                         // Item ids grow by one per question, including questions that are dropped
                         // later.
-                        dit.TUID = iid += 0x01; iid = dit.TUID;
+                        dit.TUID = iid += 0x01;
 
                         fnd = lstr.IndexOf('=', 0);
                         if (fnd != -1)
@@ -443,9 +443,8 @@ namespace brilaRio
                                 // valid.
                                 if (dit.Desc.ToLower().Contains("cpu warning temp") || dit.Desc.ToLower().Contains("slope pw"))
                                 {
-                                    byte[] bytesW = new byte[512];
                                     int k = 0;
-                                    bytesW = System.Text.Encoding.UTF8.GetBytes(strKey);
+                                    byte[] bytesW = System.Text.Encoding.UTF8.GetBytes(strKey);
                                     for (; k < bytesW.Length; k++)
                                     {
                                         if (bytesW[k] == 0xef && bytesW[k + 1] == 0xbf && bytesW[k + 2] == 0xbd)
@@ -466,9 +465,8 @@ namespace brilaRio
                                     // first one.
                                     if (dit.Desc.ToLower().Contains("cpu warning temp") || dit.Desc.ToLower().Contains("slope pw"))
                                     {
-                                        byte[] bytes = new byte[512];
                                         int k = 0;
-                                        bytes = System.Text.Encoding.UTF8.GetBytes(str);
+                                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(str);
                                         for (; k < bytes.Length; k++)
                                         {
                                             if (bytes[k] == 0xef && bytes[k + 1] == 0xbf && bytes[k + 2] == 0xbd)
@@ -616,8 +614,7 @@ namespace brilaRio
                     byte[] buf = new byte[BUFFER_SIZE];
                     do
                     {
-                        int numBytecount = 0;
-                        numBytecount = BUFFER_SIZE;
+                        int numBytecount = BUFFER_SIZE;
 
                         // Read from the pipe.
                         pipeServer.Read(buf, 0, numBytecount);
@@ -1167,8 +1164,7 @@ namespace brilaRio
         {
             // A new XML reader is created on every lookup.
             brilaRio.XML.UI_XML uixml = new brilaRio.XML.UI_XML();
-            string ret_str = null;
-            ret_str = uixml.Get_XML_Str(num, 0, BUFSIZE);
+            string ret_str = uixml.Get_XML_Str(num, 0, BUFSIZE);
             // Only an empty result falls back to defstring.
             if (ret_str == "")
             {
