@@ -70,11 +70,11 @@ namespace brilaRio
                 switch (i)
                 {
                     case 0:
-                        label2.Text = call_sean_func(0x15);
+                        label2.Text = call_sean_func(21);
                         break;
                     case 1:
                         {
-                            label2.Text = call_sean_func(0x16);
+                            label2.Text = call_sean_func(22);
                             // Drops the first ten characters of the returned text. Substring
                             // throws ArgumentOutOfRangeException if the text is shorter than ten
                             // characters.
@@ -179,13 +179,13 @@ namespace brilaRio
         }
         /// <summary>
         /// iPos is the slot in aryPnt, and iBtnNum is the button whose caption goes there. The
-        /// caption sits 0x66 (102) px below the slot's top edge, just under the 96 px tall button.
+        /// caption sits 102 px below the slot's top edge, just under the 96 px tall button.
         /// Values outside 0–8 place no caption.
         /// </summary>
         public void SetLabelPos(int iPos, int iBtnNum)
         {
             Point pos = this.aryPnt[iPos];
-            pos.Y = pos.Y + 0x66;
+            pos.Y = pos.Y + 102;
             switch (iBtnNum)
             {
                 case 0:
@@ -247,9 +247,8 @@ namespace brilaRio
         public void Init_Panel0()
         {
             this.panel0.BackColor = Color.FromArgb(0, Color.White);
-            // That is (44, 102), and the size is 714 × 328.
-            this.panel0.Location = new Point(0x2c, 0x66);
-            this.panel0.Size = new Size(0x2ca, 0x148);
+            this.panel0.Location = new Point(44, 102);
+            this.panel0.Size = new Size(714, 328);
             this.panel0.Visible = false;
             this.Controls.Add(this.panel0);
             // numBtn reads as -1 when the key is absent, and then no main menu buttons are placed.
@@ -281,207 +280,206 @@ namespace brilaRio
         public void Init_Panel1()
         {
             this.panel1.BackColor = Color.FromArgb(0, Color.White);
-            this.panel1.Location = new Point(0xc1, 0x86);
-            this.panel1.Size = new Size(0x1ff, 320);
+            this.panel1.Location = new Point(193, 134);
+            this.panel1.Size = new Size(511, 320);
             this.panel1.Visible = false;
             this.Controls.Add(this.panel1);
             this.panel1.Controls.Add(this.customScrollbar1);
 
             this.outerPanel1.BackColor = Color.FromArgb(0, Color.White);
             this.outerPanel1.Location = new Point(12, 12);
-            this.outerPanel1.Size = new Size(0x1e6, 0x128);
+            this.outerPanel1.Size = new Size(486, 296);
             this.panel1.Controls.Add(this.outerPanel1);
 
             this.innerPanel.BackColor = Color.Transparent;
             this.innerPanel.Location = new Point(0, 0);
-            this.innerPanel.Size = new Size(0x1e6, 0x128);
+            this.innerPanel.Size = new Size(486, 296);
             this.innerPanel.AutoScroll = true;
             this.innerPanel.Scroll += new ScrollEventHandler(this.innerPanel_Scroll);
             this.innerPanel.Click += new EventHandler(this.innerPanel_Click);
             this.innerPanel.MouseWheel += new MouseEventHandler(this.innerPanel_MouseWheel);
             this.outerPanel1.Controls.Add(this.innerPanel);
-            // Both widths are read after outerPanel1 gets its size. 0x1e6 is 486, so org_width is
-            // 486 and shwbarwidth is 466, 20 px narrower.
+            // Both widths are read after outerPanel1 gets its size, so org_width is 486 and
+            // shwbarwidth is 466, 20 px narrower.
             this.org_width = this.outerPanel1.Width;
             this.shwbarwidth = this.outerPanel1.Width - 20;
 
             // PageNum picks the start page, and LstNode holds the node path to it with the root
-            // 0x200 first. Codes 1–5 open a top-level tab page. Codes 11–15 open pages one level
-            // down under 0x101. The three-digit codes add a third node, and in decimal they begin
-            // with the code of the page above them: 121 (0x79) under 12, 131–134 under 13, 141–146
-            // under 14. Every code from 11 up belongs to the overclock tab, so it presses
-            // tlabPressed[0].
+            // 512 first. Codes 1–5 open a top-level tab page. Codes 11–15 open pages one level
+            // down under 257. The three-digit codes add a third node, and they begin with the code
+            // of the page above them: 121 under 12, 131–134 under 13, 141–146 under 14. Every code
+            // from 11 up belongs to the overclock tab, so it presses tlabPressed[0].
             switch (this.PageNum)
             {
                 case 1:
-                    this.LstNode.Add(0x200);
+                    this.LstNode.Add(512);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.ovrclk_page();
                     break;
                 case 2:
-                    this.LstNode.Add(0x200);
+                    this.LstNode.Add(512);
                     this.tlabPressed[1] = true;
                     this.panel1.BackgroundImage = Resources.p3bk2;
                     this.tab_btdisk.Image = Resources.tab_dwn;
                     this.BootDisk_page();
                     break;
                 case 3:
-                    this.LstNode.Add(0x200);
+                    this.LstNode.Add(512);
                     this.tlabPressed[2] = true;
                     this.panel1.BackgroundImage = Resources.p3bk3;
                     this.tab_pcstau.Image = Resources.tab_dwn;
                     this.PCHealth_page();
                     break;
                 case 4:
-                    this.LstNode.Add(0x200);
+                    this.LstNode.Add(512);
                     this.tlabPressed[3] = true;
                     this.panel1.BackgroundImage = Resources.p3bk4;
                     this.tab_itghw.Image = Resources.tab_dwn;
                     this.IntegHw_page();
                     break;
                 case 5:
-                    this.LstNode.Add(0x200);
+                    this.LstNode.Add(512);
                     this.tlabPressed[4] = true;
                     this.panel1.BackgroundImage = Resources.p3bk5;
                     this.tab_pwrmang.Image = Resources.tab_dwn;
                     this.PwrManag_page();
                     break;
                 case 11:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.MITcs_page();
                     break;
                 case 12:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.AdvFreqSet_page();
                     break;
-                case 0x79:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(270); // 0x10E
+                case 121:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(270);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.AdvCPUFea_page();
                     break;
                 case 13:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.AdvMemSet_page();
                     break;
-                case 0x83:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x110);
+                case 131:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(272);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.ChATmSet_page();
                     break;
-                case 0x84:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x110);
+                case 132:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(272);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.ChBTmSet_page();
                     break;
-                case 0x85:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x110);
+                case 133:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(272);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.ChCTmSet_page();
                     break;
-                case 0x86:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x110);
+                case 134:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(272);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.ChDTmSet_page();
                     break;
                 case 14:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.AdvVoltSet_page();
                     break;
-                case 0x8d:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x113);
+                case 141:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(275);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.CpuInAvs_page();
                     break;
-                case 0x8e:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x113);
+                case 142:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(275);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.DramInAvs_page();
                     break;
-                case 0x8f:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x113);
+                case 143:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(275);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this._3DPowerCtrl_page();
                     break;
-                case 0x90:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x113);
+                case 144:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(275);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.CpuCoreVoltCtrl_page();
                     break;
-                case 0x91:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x113);
+                case 145:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(275);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.DramVoltCtrl_page();
                     break;
-                case 0x92:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
-                    this.LstNode.Add(0x113);
+                case 146:
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
+                    this.LstNode.Add(275);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
                     this.ChipVoltCtrl_page();
                     break;
                 case 15:
-                    this.LstNode.Add(0x200);
-                    this.LstNode.Add(0x101);
+                    this.LstNode.Add(512);
+                    this.LstNode.Add(257);
                     this.tlabPressed[0] = true;
                     this.panel1.BackgroundImage = Resources.p3bk1;
                     this.tab_ovclk.Image = Resources.tab_dwn;
@@ -542,7 +540,7 @@ namespace brilaRio
             this.panel2.BackColor = Color.FromArgb(0, Color.White);
             this.panel2.BackgroundImage = Resources.bk2;
             this.panel2.Location = new Point(110, 130);
-            this.panel2.Size = new Size(0x247, 320);
+            this.panel2.Size = new Size(583, 320);
             this.panel2.Visible = false;
             this.Controls.Add(this.panel2);
             this.panel2.Controls.Add(this.customScrollbar2);
@@ -550,8 +548,8 @@ namespace brilaRio
             var lab_Confirm = new Label();
             lab_Confirm.BackColor = Color.FromArgb(0, Color.White);
             // Confirm sits at (434, 278) and is 113 × 34, inside the 583 × 320 panel2.
-            lab_Confirm.Location = new Point(0x1b2, 0x116);
-            lab_Confirm.Size = new Size(0x71, 0x22);
+            lab_Confirm.Location = new Point(434, 278);
+            lab_Confirm.Size = new Size(113, 34);
             lab_Confirm.Cursor = Cursors.Hand;
             lab_Confirm.Image = Resources.Confirm_nor;
             lab_Confirm.TextAlign = ContentAlignment.MiddleCenter;
@@ -565,30 +563,30 @@ namespace brilaRio
 
             var dbf = new DoubleBufferPanel();
             dbf.BackColor = Color.FromArgb(0, Color.White);
-            dbf.Location = new Point(0x13, 15);
-            dbf.Size = new Size(520, 0xfe);
+            dbf.Location = new Point(19, 15);
+            dbf.Size = new Size(520, 254);
             this.panel2.Controls.Add(dbf);
 
-            this.innerPanel2.BackColor = Color.FromArgb(0, 22, 0x4a);
+            this.innerPanel2.BackColor = Color.FromArgb(0, 22, 74);
             this.innerPanel2.Location = new Point(2, 2);
             // innerPanel2 is 536 × 270 and sits at (2, 2) inside dbf, which is 520 × 254. It
             // overhangs dbf by 18 px on the right and bottom, so its own scroll bars fall outside
             // the visible area, and customScrollbar2 is used instead.
-            this.innerPanel2.Size = new Size(0x218, 270);
+            this.innerPanel2.Size = new Size(536, 270);
             this.innerPanel2.AutoScroll = true;
             this.innerPanel2.Scroll += new ScrollEventHandler(this.innerPanel_Scroll);
             this.innerPanel2.Click += new EventHandler(this.innerPanel2_Click);
             this.innerPanel2.MouseWheel += new MouseEventHandler(this.innerPanel2_MouseWheel);
             dbf.Controls.Add(this.innerPanel2);
 
-            // Nine rows, one per main menu button, 38 px (0x26) apart. A ticked box means
+            // Nine rows, one per main menu button, 38 px apart. A ticked box means
             // Init_Panel0 placed that button.
             for (int i = 0; i < 9; i++)
             {
                 var pcbx0 = new PictureBox();
                 pcbx0.BackColor = Color.FromArgb(0, Color.White);
-                pcbx0.Location = new Point(4, i * 0x26);
-                pcbx0.Size = new Size(0x24, 0x21);
+                pcbx0.Location = new Point(4, i * 38);
+                pcbx0.Size = new Size(36, 33);
                 pcbx0.Cursor = Cursors.Hand;
                 if (Program.aryBtnUsed[i])
                 {
@@ -603,8 +601,8 @@ namespace brilaRio
 
                 var label0 = new Label();
                 label0.BackColor = Color.FromArgb(0, Color.White);
-                label0.Location = new Point(0x2c, i * 0x26);
-                label0.Size = new Size(0x1e3, 0x21);
+                label0.Location = new Point(44, i * 38);
+                label0.Size = new Size(483, 33);
                 label0.Image = Resources.bar2;
                 label0.TextAlign = ContentAlignment.MiddleCenter;
                 label0.ForeColor = Color.WhiteSmoke;
@@ -645,7 +643,7 @@ namespace brilaRio
             }
             this.customScrollbar2.Minimum = 0;
             // The custom bar spans the panel's full scrollable height plus 18 px.
-            this.customScrollbar2.Maximum = this.innerPanel2.DisplayRectangle.Height + 0x12;
+            this.customScrollbar2.Maximum = this.innerPanel2.DisplayRectangle.Height + 18;
             // Integer division truncates Maximum / bar height before innerPanel2.Height is added,
             // so LargeChange is roughly one 270 px page. For example, Maximum 317 and a bar 254 px
             // high give 1 + 270 = 271.
@@ -779,12 +777,12 @@ namespace brilaRio
         }
 
         /// <summary>
-        /// The result of the 0x19 call is discarded. Only the two reads after it are shown, with
+        /// The result of call 25 is discarded. Only the two reads after it are shown, with
         /// Cel appended to the temperature.
         /// </summary>
         private void delg_ShwMITcs()
         {
-            call_sean_func(0x19);
+            call_sean_func(25);
             this.val_CpuT.Text = call_sean_func(1) + Cel;
             this.val_Vcore.Text = call_sean_func(5);
         }
