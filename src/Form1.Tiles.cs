@@ -213,7 +213,7 @@ namespace brilaRio
                                 panel0.Visible = false;
                                 panel1.Visible = true;
 
-                                LstNode.Add((UInt16)512);
+                                LstNode.Add(512);
 
                                 ovrclk_page();
                                 break;
@@ -233,7 +233,7 @@ namespace brilaRio
                                 panel0.Visible = false;
                                 panel1.Visible = true;
 
-                                LstNode.Add((UInt16)512);
+                                LstNode.Add(512);
 
                                 BootDisk_page();
                                 break;
@@ -269,7 +269,7 @@ namespace brilaRio
                                 panel1.Visible = true;
 
                                 enable_iconBtn(true);
-                                LstNode.Add((UInt16)512);
+                                LstNode.Add(512);
 
                                 PCHealth_page();
                                 break;
@@ -300,7 +300,7 @@ namespace brilaRio
                                 panel1.Visible = true;
 
                                 enable_iconBtn(true);
-                                LstNode.Add((UInt16)512);
+                                LstNode.Add(512);
 
                                 IntegHw_page();
                                 break;
@@ -321,7 +321,7 @@ namespace brilaRio
                                 panel1.Visible = true;
 
                                 enable_iconBtn(true);
-                                LstNode.Add((UInt16)512);
+                                LstNode.Add(512);
                                 PwrManag_page();
 
                                 break;
