@@ -132,8 +132,8 @@ namespace brilaRio
 		private bool bIgnore;
 		private bool bCmbxInit=false;
 		private bool bX64;
-		private uint fl;   //Flash voltage
-		private uint il;   //BCLK starting voltage
+		private uint fl;   //number of frames in aryFmt
+		private uint il;   //number of items in aryItm
 		private ushort select;   //boot setting
 		private ushort fid;
 		private ushort curNode;
